@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public enum ScreenDataType {
+	Width,
+	Height
+}
+
+[RequireComponent(typeof(GUIText))]
+public class ScreenPosition : MonoBehaviour {
+	
+	public float x;
+	public float y;
+
+	// Use this for initialization
+	void Start () {
+		// x and y are screen fractions. The z already on the transform is kept.
+		Rect r = ScreenRect;
+		Vector3 v = new Vector3(r.x, r.y, transform.position.z);
+		guiText.transform.position = v;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	public Rect ScreenRect {
+		get {
+			// Only the position is used, so the size is zero.
+			return new Rect(Screen.width * x, Screen.height * y, 0, 0);
+		}
+	}
+
+}
