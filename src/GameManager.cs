@@ -203,6 +203,8 @@ class GameManager : MonoBehaviour
         WinAudioTriggered = false;
 
         StartPlaySession();
+
+        RunDevTools();
     }
 
     // Update is called once per frame

@@ -29,7 +29,7 @@ public class LoadCurrentSettings : MonoBehaviour {
             case Settings.Mode:
                 // Separate checks, not else-if. A mode matching none of them leaves the texture as
                 // it was.
-                if (Pref_Keys.Mode == Settings_Data.ModeType.BlockBlock)
+                if (Pref_Keys.Mode == Settings_Data.ModeType.ColoredToColored)
                     guiTexture.texture = (Texture)Resources.Load(Art_Paths.ModeColor);
 
                 if (Pref_Keys.Mode == Settings_Data.ModeType.LineToLine)

@@ -60,7 +60,7 @@ public class ProfileTable : MonoBehaviour
             mStartIndex = dm.LastProfileTableStartIndex;
             if (dm.ApproveDelete && dm.LastProfileTableSelectedProfileID != Guid.Empty)
             {
-                if (dm.LastProfileTableSelectedProfileID == dm.CurrentProfile.ID)
+                if (dm.CurrentProfile != null && dm.LastProfileTableSelectedProfileID == dm.CurrentProfile.ID)
                 {
                     dm.CurrentProfile = null;
                 }

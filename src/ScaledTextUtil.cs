@@ -102,6 +102,7 @@ public class ScaledTextUtil : MonoBehaviour {
 			sFontConfigurations[i].Font = mFontConfigurations[i].Font;
 			sFontConfigurations[i].FontColor = mFontConfigurations[i].FontColor;
 			sFontConfigurations[i].FontScalar = mFontConfigurations[i].FontScalar;
+			sFontConfigurations[i].Style = mFontConfigurations[i].Style;
 		}
 	}
 	

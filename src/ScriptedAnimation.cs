@@ -147,6 +147,10 @@ class PlayAnimation : ScriptedAnimation {
 			return !MyGameObject.animation.IsPlaying(AnimationName);
 		}
 	}
+	
+	public override void Begin() {
+		MyGameObject.animation.Play(AnimationName);
+	}
 }
 
 class CallFunction : ScriptedAnimation {
