@@ -57,7 +57,7 @@ public static class Scenes
 		return Sprite(name, x, y, width, height).AddComponent<T>();
 	}
 
-	static T Btn<T>(string name, float x, float y, float width = 0.15f, float height = 0.08f) where T : Button
+	static T Btn<T>(string name, float x, float y, float width = 0.1f, float height = 0.08f) where T : Button
 	{
 		T b = Sprite<T>(name, x, y, width, height);
 		b.myTexture = b.guiTexture;
@@ -225,7 +225,7 @@ public static class Scenes
 		string[] current = { "CurrentGender", "CurrentMode", "CurrentLetter" };
 		for (int i = 0; i < current.Length; i++)
 		{
-			CurrentSettings cs = Sprite<CurrentSettings>(current[i], 0.2f + 0.12f * i, 0.05f, 0.1f, 0.08f);
+			CurrentSettings cs = Sprite<CurrentSettings>(current[i], 0.88f, 0.5f - 0.1f * i, 0.1f, 0.08f);
 			cs.current = (Settings_Data.SettingType)i;
 			cs.AllowClickInput = true;
 			cs.GenderTextures = Arts("girl", "boy", "mute");
@@ -236,10 +236,10 @@ public static class Scenes
 		names.y = 0.05f;
 		names.width = 0.3f;
 		names.height = 0.08f;
-		names.itemOnePosition = new[] { 0.15f, 0.2f, 0.15f, 0.1f };
-		names.itemTwoPosition = new[] { 0.15f, 0.32f, 0.15f, 0.1f };
-		names.itemThreePosition = new[] { 0.15f, 0.44f, 0.15f, 0.1f };
-		names.itemFourPosition = new[] { 0.15f, 0.56f, 0.15f, 0.1f };
+		names.itemOnePosition = new[] { 0.2f, 0.2f, 0.13f, 0.1f };
+		names.itemTwoPosition = new[] { 0.2f, 0.32f, 0.13f, 0.1f };
+		names.itemThreePosition = new[] { 0.2f, 0.44f, 0.13f, 0.1f };
+		names.itemFourPosition = new[] { 0.2f, 0.56f, 0.13f, 0.1f };
 		names.mode_button = Imgui(Buttons.buttons.Type, 0.4f, 0.2f);
 		names.letter_button = Imgui(Buttons.buttons.Letter, 0.6f, 0.2f);
 		names.sound_button = Imgui(Buttons.buttons.Gender, 0.8f, 0.2f);

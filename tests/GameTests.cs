@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -5,35 +6,6 @@ using Configs = BuildConfigurations.BuildConfigs;
 
 public class GameTests : Play
 {
-	/// <summary>
-	/// MainMenu to the game through the puzzle, letter and voice scenes.
-	/// </summary>
-	protected static void ToGame()
-	{
-		Click("Play", "Next", "Next", "Play");
-		Run("wait 0.1");
-	}
-
-	protected static PeiceScript[] Peices()
-	{
-		return GameObject.FindGameObjectsWithTag("peice").Select(p => p.GetComponent<PeiceScript>()).ToArray();
-	}
-
-	/// <summary>
-	/// Picks up the top piece of a stack and drops it on its slot, first on a wrong slot when asked.
-	/// </summary>
-	protected static PeiceScript SolveOne(bool wrongFirst)
-	{
-		Click(Peices().First(p => !p.isSolved).name);
-		PeiceScript held = GameManager.ActivePeice.Peice;
-		if (wrongFirst)
-		{
-			Click("slot" + (held.Index + 1) % 6);
-		}
-		Click("slot" + held.Index);
-		return held;
-	}
-
 	[Fact]
 	public void ARoundSolvesEachPeiceOnItsSlotAndEndsOnTheWinScreen()
 	{
@@ -70,5 +42,47 @@ public class GameTests : Play
 		Assert.Equal("WinScreen", Scene);
 		Run("wait 0.1");
 		Assert.True(Find<TriggerOnWin>().WinAudio.isPlaying);
+	}
+
+	[Fact]
+	public void MusicFadesOffForTheGameAndOnAfterTheWinButMuteKeepsItSilent()
+	{
+		Start(Configs.Full);
+		Click("Play", "Next", "Next", "VoiceMute", "Play");
+		AudioSource music = Find<AudioSourceCtrl>().Sound;
+		Run("wait 1.1");
+		Assert.False(music.isPlaying);
+		PlayRound();
+		Assert.Equal("WinScreen", Scene);
+		Assert.Equal(0f, Find<TriggerOnWin>().WinAudio.volume);
+		Click("MainMenu");
+		Run("wait 1.1");
+		Assert.True(music.isPlaying);
+		Assert.Equal(0f, music.volume);
+	}
+
+	[Fact]
+	public void TopTextIsSizedToTheScreenInTheBoldConfigurationsColour()
+	{
+		EngineHost.ScreenWidth = 800;
+		Start(Configs.Full);
+		ToGame();
+		Assert.Contains("text \"<size=32><color=#FFFF00FF><b></b></color></size>\"", Line("topText"));
+	}
+
+	[Fact]
+	public void DevToolsWritesThePeiceNamesAndTheSoundNamesOfEachVoice()
+	{
+		foreach (char c in "abcdefghijklmnopqrstuvwxyz")
+		{
+			Resource("Sound/" + c + "_puzzle/Boy/0_" + c + "boy.wav");
+			Resource("Sound/" + c + "_puzzle/Girl/0_" + c + "girl.wav");
+		}
+		Start(Configs.Full);
+		ToGame();
+		string[] names = File.ReadAllLines("PieceNames_List.txt");
+		Assert.Equal(new[] { "b", "b item 1" }, names.Skip(9).Take(2));
+		Assert.Contains("zboy", File.ReadAllLines("soundsList_Boy.txt"));
+		Assert.Contains("agirl", File.ReadAllLines("soundsList_Girl.txt"));
 	}
 }

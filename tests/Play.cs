@@ -123,4 +123,46 @@ public abstract class Play : IDisposable
 			}
 		}
 	}
+
+	/// <summary>
+	/// MainMenu to the game through the puzzle, letter and voice scenes.
+	/// </summary>
+	protected static void ToGame()
+	{
+		Click("Play", "Next", "Next", "Play");
+		Run("wait 0.1");
+	}
+
+	protected static PeiceScript[] Peices()
+	{
+		return GameObject.FindGameObjectsWithTag("peice").Select(p => p.GetComponent<PeiceScript>()).ToArray();
+	}
+
+	/// <summary>
+	/// Picks up the top piece of a stack and drops it on its slot, first on a wrong slot when asked.
+	/// </summary>
+	protected static PeiceScript SolveOne(bool wrongFirst)
+	{
+		Click(Peices().First(p => !p.isSolved).name);
+		PeiceScript held = GameManager.ActivePeice.Peice;
+		if (wrongFirst)
+		{
+			Click("slot" + (held.Index + 1) % 6);
+		}
+		Click("slot" + held.Index);
+		return held;
+	}
+
+	/// <summary>
+	/// Solves every piece and waits out the win sequence.
+	/// </summary>
+	protected static void PlayRound()
+	{
+		while (Peices().Any(p => !p.isSolved))
+		{
+			SolveOne(false);
+			Run("wait 1.6");
+		}
+		Run("wait 8");
+	}
 }
