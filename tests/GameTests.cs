@@ -31,7 +31,11 @@ public class GameTests : Play
 		Assert.DoesNotContain("item", Line("topText"));
 		Assert.True(first.isSolved);
 
-		for (int i = 1; i < 6; i++)
+		PeiceScript dragged = Peices().First(p => !p.isSolved);
+		Run("down " + At(RectOf(dragged.name)));
+		Run("up " + At(RectOf("slot" + GameManager.ActivePeice.Peice.Index)), "wait 1.6");
+		Assert.Equal(2, Peices().Count(p => p.isSolved));
+		for (int i = 2; i < 6; i++)
 		{
 			SolveOne(false);
 			Run("wait 1.6");

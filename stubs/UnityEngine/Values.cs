@@ -167,9 +167,7 @@ namespace UnityEngine
 
 	public enum ScaleMode
 	{
-		StretchToFill,
-		ScaleAndCrop,
-		ScaleToFit
+		ScaleToFit = 2
 	}
 
 	public enum RuntimePlatform
