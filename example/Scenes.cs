@@ -291,9 +291,13 @@ public static class Scenes
 		}
 		Sprite<LetterScript>("LetterArt", 0.4f, 0.12f, 0.12f, 0.12f);
 		new GameObject("ModeScene").AddComponent<ModeScene>();
-		ButtonFoRealz letterButton = Btn<ButtonFoRealz>("LetterBtn", 0.6f, 0.12f);
-		letterButton.type = ButtonFoRealz.TypeOfButton.LetterBtn;
-		letterButton.letterType = ButtonFoRealz.TheLetter.B;
+		if (sEdition != Configs.Free)
+		{
+			// Its code loads the fixed name "Mode", which Free lacks.
+			ButtonFoRealz letterButton = Btn<ButtonFoRealz>("LetterBtn", 0.6f, 0.12f);
+			letterButton.type = ButtonFoRealz.TypeOfButton.LetterBtn;
+			letterButton.letterType = ButtonFoRealz.TheLetter.B;
+		}
 		Go("Next", 0.8f, 0.02f, Scene.SoundType);
 		Go("Back", 0.05f, 0.02f, Scene.GOTO_LAST_SCENE);
 	}
@@ -351,7 +355,7 @@ public static class Scenes
 		toMenu.y = 0.02f;
 		toMenu.width = 0.13f;
 		toMenu.height = 0.06f;
-		Go("Back", 0.83f, 0.01f, Scene.MainMenu);
+		Go("Back", 0.83f, 0.01f, Scene.MainMenu, Audio.TURN_AUDIO_ON);
 	}
 
 	static void WinScreen()

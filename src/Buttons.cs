@@ -62,13 +62,13 @@ public class Buttons : MonoBehaviour {
 		case buttons.Options:
 			if(GUI.Button(buttonPos,string.Empty,guiSkin))
 			{				
-				Application.LoadLevel(2);
+				BuildConfigurations.LoadLevel(BuildConfigurations.SceneTypes.Options);
 			}
 			break;
 		case buttons.Start:
 			if(GUI.Button(buttonPos,string.Empty,guiSkin))
 			{
-				Application.LoadLevel(3);
+				BuildConfigurations.LoadLevel(BuildConfigurations.SceneTypes.PuzzleType);
 			}
 			break;
 		case buttons.Type:
@@ -142,7 +142,7 @@ public class Buttons : MonoBehaviour {
 		case buttons.Basic_Main:
 			if(GUI.Button(buttonPos,string.Empty,guiSkin))
 			{
-				Application.LoadLevel(1);
+				BuildConfigurations.LoadLevel(BuildConfigurations.SceneTypes.MainMenu);
 			}
 			break;
 		}

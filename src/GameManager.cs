@@ -256,7 +256,7 @@ class GameManager : MonoBehaviour
 
             // The release that ends the pick-up gesture. It can only solve, never count as wrong,
             // and it enables the handling above for later clicks.
-            if (!mCanSolve && ActivePeice.hasPeice && Input.GetMouseButtonUp(0))
+            if (!mCanSolve && ActivePeice.hasPeice && !ActivePeice.IsLocked && Input.GetMouseButtonUp(0))
             {
                 mCanSolve = true;
                 if (isActiveCorrect)

@@ -16,7 +16,7 @@ public class ProfileTable : MonoBehaviour
     int mStartIndex;
     List<UserProfile> LocalReferences;
     bool mDirty;
-    int mSelectedRowIndex;
+    int mSelectedRowIndex = -1;
     public GameObject ActivateButton;
     public GameObject EditButton;
     public GameObject DeleteButton;
@@ -50,6 +50,7 @@ public class ProfileTable : MonoBehaviour
         {
             ViewDataButton.SetActive (DataManager.Instance.CurrentProfile != null);
         }
+        DataTable.TargetProfile = DataManager.Instance.CurrentProfile;
 	}
 
     void CheckForDelete()
@@ -239,6 +240,8 @@ public class ProfileTable : MonoBehaviour
         {
             mStartIndex = start;
             SetAllRowsSelected (false);
+            SelectedRowIndex = -1;
+            SetSelectionButtonStates();
             FillRows();
         }
     }
@@ -259,6 +262,8 @@ public class ProfileTable : MonoBehaviour
         {
             mStartIndex = start;
             SetAllRowsSelected (false);
+            SelectedRowIndex = -1;
+            SetSelectionButtonStates();
             FillRows();
         }
     }
@@ -453,6 +458,7 @@ public class ProfileTable : MonoBehaviour
         {
             SetButtonsEnableState (false);
             ViewDataButton.SetActive (false || enableViewData);
+            DataTable.TargetProfile = DataManager.Instance.CurrentProfile;
         }
     }
 

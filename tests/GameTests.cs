@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 using Configs = BuildConfigurations.BuildConfigs;
@@ -31,9 +32,11 @@ public class GameTests : Play
 		Assert.DoesNotContain("item", Line("topText"));
 		Assert.True(first.isSolved);
 
-		PeiceScript dragged = Peices().First(p => !p.isSolved);
-		Run("down " + At(RectOf(dragged.name)));
-		Run("up " + At(RectOf("slot" + GameManager.ActivePeice.Peice.Index)), "wait 1.6");
+		Click(Peices().First(p => !p.isSolved).name);
+		PeiceScript dragged = GameManager.ActivePeice.Peice;
+		Click("slot" + (dragged.Index + 1) % 6);
+		Run("down 0 0", "up " + At(RectOf("slot" + dragged.Index)), "wait 1.6");
+		Assert.Equal(2, Regex.Matches(Out.ToString(), "OnSolution Called").Count);
 		Assert.Equal(2, Peices().Count(p => p.isSolved));
 		for (int i = 2; i < 6; i++)
 		{
@@ -49,20 +52,35 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void MusicFadesOffForTheGameAndOnAfterTheWinButMuteKeepsItSilent()
+	public void MusicFadesOffForTheGameAndOnLeavingItButMuteKeepsItSilent()
 	{
 		Start(Configs.Full);
-		Click("Play", "Next", "Next", "VoiceMute", "Play");
-		AudioSource music = Find<AudioSourceCtrl>().Sound;
+		ToGame();
 		Run("wait 1.1");
-		Assert.False(music.isPlaying);
+		Assert.Empty(Music());
+		Click("Back");
+		Run("wait 1.1");
+		Assert.Equal(new[] { "Music audio music volume 1" }, Music());
+		ToGame();
+		ClickGui("ToMainMenu");
+		Run("wait 2.4");
+		Assert.Equal("MainMenu", Scene);
+		Assert.Equal(new[] { "Music audio music volume 1" }, Music());
+		Click("Play", "Next", "Next", "VoiceMute");
+		Assert.Equal(new[] { "Music audio music volume 0" }, Music());
+		Click("Play");
+		Run("wait 1.1");
+		Assert.Empty(Music());
 		PlayRound();
-		Assert.Equal("WinScreen", Scene);
 		Assert.Equal(0f, Find<TriggerOnWin>().WinAudio.volume);
 		Click("MainMenu");
 		Run("wait 1.1");
-		Assert.True(music.isPlaying);
-		Assert.Equal(0f, music.volume);
+		Assert.Equal(new[] { "Music audio music volume 0" }, Music());
+	}
+
+	static string[] Music()
+	{
+		return EngineHost.Listing().Split('\n').Where(l => l.StartsWith("Music audio")).ToArray();
 	}
 
 	[Fact]

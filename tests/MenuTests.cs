@@ -147,9 +147,13 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void ImguiButtonsLoadByIndexAndWindowsStoreTheChoice()
+	public void ImguiButtonsLoadScenesSoBackReturnsAndWindowsStoreTheChoice()
 	{
 		Start(Configs.Full);
+		ClickGui("OptionsButton");
+		Click("Back");
+		Assert.Equal("MainMenu", Scene);
+		Run("wait 0.05");
 		ClickGui("CreditsButton");
 		string uv = EngineHost.Controls.Single(c => c.Kind == "texture").Label;
 		Run("wait 0.5");
@@ -177,6 +181,8 @@ public class MenuTests : Play
 		Assert.Equal("MainMenu", Scene);
 		ClickGui("StartButton");
 		Assert.Equal("Full_PuzzleSelect", Scene);
+		Click("Back");
+		Assert.Equal("MainMenu", Scene);
 	}
 
 	[Fact]
@@ -214,7 +220,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void ButtonFoRealzLoadsItsSceneAndStoresItsLetter()
+	public void ButtonFoRealzLoadsItsSceneAndStoresItsLetterWhereTheEditionHasIt()
 	{
 		Start(Configs.Full);
 		Click("Play", "Next", "LetterD");
@@ -222,5 +228,11 @@ public class MenuTests : Play
 		Assert.Equal("Mode", Scene);
 		Assert.Equal("b", PlayerPrefs.GetString("GameLetter0"));
 		Assert.EndsWith("color 1,1,0,1", Line("LetterB"));
+
+		EngineHost.Reset();
+		Start(Configs.Free);
+		Click("Play", "Next", "LetterD");
+		Assert.Null(Line("LetterBtn"));
+		Assert.Equal("d", PlayerPrefs.GetString("GameLetter0"));
 	}
 }

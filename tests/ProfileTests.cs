@@ -75,11 +75,6 @@ public class ProfileTests : Play
 		Click("SortSORT_CREATED", "SortSORT_CREATED");
 		Assert.Equal(new[] { "Amy", "Zed", "Empty" }, new[] { 0, 1, 2 }.Select(i => Cell("row" + i + "Name")));
 		Assert.Contains("color 0.5,0.5,0.5,1", Line("SortSORT_NAME"));
-		Click("ArrowDown");
-		Assert.Equal("Empty", Cell("row0Name"));
-		Assert.Null(Line("ArrowDown"));
-		Click("ArrowUp");
-		Assert.Equal("Amy", Cell("row0Name"));
 		Assert.Null(Line("Activate"));
 		Click("row1Click");
 		Assert.DoesNotContain("hidden", Line("row1Selected"));
@@ -87,6 +82,14 @@ public class ProfileTests : Play
 		Assert.NotNull(Line("Delete"));
 		Click("row1Click");
 		Assert.Null(Line("Activate"));
+		Click("row1Click", "ArrowDown");
+		Assert.Equal("Empty", Cell("row0Name"));
+		Assert.Null(Line("ArrowDown"));
+		Assert.Contains("hidden", Line("row1Selected"));
+		Assert.Null(Line("Edit"));
+		Assert.Null(Line("Delete"));
+		Click("ArrowUp");
+		Assert.Equal("Amy", Cell("row0Name"));
 	}
 
 	[Fact]
@@ -126,6 +129,8 @@ public class ProfileTests : Play
 		ToProfiles();
 		Name(0, "Amy");
 		Name(1, "Bob");
+		Click("row0Click", "Activate", "Back", "Therapist", "Yes", "Deactivate");
+		Assert.Null(Line("Delete"));
 		Click("row0Click", "Delete");
 		Assert.Equal("DeleteConfirm", Scene);
 		Click("No");
@@ -170,7 +175,8 @@ public class ProfileTests : Play
 		}
 		SerializeUtil.SerializeToFormatter(amy, Path.Combine(Dir, amy.DataFileName), new BinaryFormatter());
 		ToProfiles();
-		Click("row0Click", "ViewData");
+		Name(1, "Bob");
+		Click("row0Click", "Activate", "row1Click", "Back", "Therapist", "Yes", "ViewData");
 		Assert.Equal("Amy Data", Cell("Title"));
 		Assert.Equal(new[] { "A", "B", "C", "D", "E" }, new[] { 0, 1, 2, 3, 4 }.Select(i => Cell("data" + i + "Letter")));
 		Click("ArrowDown");

@@ -59,10 +59,14 @@ namespace UnityEngine
 			(go != null ? go : ((Component)target).gameObject).Kept = true;
 		}
 
+		/// <summary>
+		/// The most recently created active match: Unity defines no order.
+		/// </summary>
 		public static Object FindObjectOfType(Type type)
 		{
-			foreach (GameObject go in EngineHost.Objects)
+			for (int i = EngineHost.Objects.Count - 1; i >= 0; i--)
 			{
+				GameObject go = EngineHost.Objects[i];
 				if (go.activeSelf)
 				{
 					foreach (Component c in go.Components)
