@@ -4,8 +4,14 @@ public class AudioSourceCtrl : MonoBehaviour
 {
 	void Start()
 	{
-		FadeIn.Target = Sound;
-		FadeOut.Target = Sound;
+		if (FadeIn != null)
+		{
+			FadeIn.Target = Sound;
+		}
+		if (FadeOut != null)
+		{
+			FadeOut.Target = Sound;
+		}
 		// Starts as playing, so the first toggle fades out.
 		mIntendedSoundState = SoundStates.SHOULD_BE_PLAYING;
 	}
@@ -75,6 +81,7 @@ public class AudioSourceCtrl : MonoBehaviour
 		if (Sound != null)
 		{
 			StartFadeIn();
+			mIntendedSoundState = SoundStates.SHOULD_BE_PLAYING;
 		}
 	}
 
@@ -83,6 +90,7 @@ public class AudioSourceCtrl : MonoBehaviour
 		if (Sound != null)
 		{
 			StartFadeOut();
+			mIntendedSoundState = SoundStates.SHOULD_NOT_BE_PLAYING;
 		}
 	}
 

@@ -102,9 +102,17 @@ abstract class Button : MonoBehaviour{
 
 		if(behaviours != null)
 		{
+			bool wasIdle = currentBehaviours.Count == 0;
 			foreach (ScriptedAnimation b in behaviours)
 			{
 				currentBehaviours.Enqueue (b);
+			}
+			// An idle queue begins its new front here, as NextAnimation would.
+			if(wasIdle && currentBehaviours.Count > 0)
+			{
+				currentBehaviours.Peek().Begin ();
+				if(currentBehaviours.Peek().Skip)
+					NextAnimation ();
 			}
 		}
 	}

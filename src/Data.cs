@@ -72,7 +72,9 @@ public class Data : MonoBehaviour
 		}
 	   	if (GUI.RepeatButton(new Rect(Screen.width * 0.8081055f, Screen.height * 0.5604167f, Screen.width * 0.1416016f, Screen.height * 0.1953125f), string.Empty, downButton))
 		{
-			scrollPos.y += 15;
+			// Stops where the content's end reaches the view's, as the up arrow stops at 0.
+			if (scrollPos.y < Screen.height * (0.9234230f - 0.3613281f))
+				scrollPos.y += 15;
 		}
        	
        	// Closing the window also resets the scroll position, so it reopens at the top.

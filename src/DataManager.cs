@@ -236,7 +236,7 @@ public class DataManager : MonoBehaviour
 	public void MakeActiveUserProfile(UserProfile aUp)
 	{
         // Make sure that we have not reached the byound of allowed User Profiles
-		if(UserProfiles.Count == MaximumSlots) { return; }
+		if(UserProfiles.Count >= MaximumSlots) { return; }
 		
 		if(aUp != null)
 		{			

@@ -245,6 +245,8 @@ public class DataTable : MonoBehaviour
     /// </summary>
 	public void ArrowDownclicked()
 	{
+		if(TargetProfile == null) { return; }
+		
 		int t = mStartIndex;
 		int x = TargetProfile.PlaySessions.Count - Rows.Length;
 		

@@ -26,7 +26,7 @@ public class GameSettings : MonoBehaviour
 	/// </summary>
 	public static float[] PEICE_Y = new float[5];
 
-    private SlotPositions mPositions = new SlotPositions();
+    private SlotPositions mPositions;
     public static GameSettings instance;
     void Awake()
     {
@@ -43,6 +43,8 @@ public class GameSettings : MonoBehaviour
         PEICE_Y[4] = 0.0375f;
 		// Only the inspector value is clamped to 1..3 here.
 		Stacks = Mathf.Clamp(stacks,1,3);
+		// Made once SLOT_POSITIONS is filled, since it copies them.
+		mPositions = new SlotPositions();
 		instance = this;
     }
 

@@ -166,7 +166,7 @@ class LoadUtility
 
     public static AudioClip LoadDinosaur()
     {
-        int random = UnityEngine.Random.Range(0, DINO_SOUNDS - 1);
+        int random = UnityEngine.Random.Range(0, DINO_SOUNDS);
         return (AudioClip)Resources.Load("Sound/Dinosaur/" + random);
     }
 

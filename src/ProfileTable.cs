@@ -392,7 +392,7 @@ public class ProfileTable : MonoBehaviour
     void UpdateArrowStates ()
     {
         SetArrowUpActive (mStartIndex != 0);
-        SetArrowDownActive (LocalReferences.Count - Rows.Length != mStartIndex);
+        SetArrowDownActive (mStartIndex < LocalReferences.Count - Rows.Length);
     }
 
     public void MoveEmptyToBottom()
@@ -496,6 +496,11 @@ public class ProfileTable : MonoBehaviour
         if (mProfileDialog.LastClicked() == EditProfileDialog.Buttons.B1)
         {
             UserProfile up = FindSelectedProfile();
+            if (up == null)
+            {
+                // A row past the loaded profiles: as in EditProfile, a new user.
+                up = new UserProfile();
+            }
             if (!up.IsValid)
             {
                 DataManager.Instance.MakeActiveUserProfile(up);

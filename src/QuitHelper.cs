@@ -3,10 +3,11 @@ using UnityEngine;
 public class QuitHelper : MonoBehaviour {
 
 	/// <summary>
-	/// Any pause event quits, so the app never resumes from the background.
+	/// A pause quits, so the app never resumes from the background; the resume message does not.
 	/// </summary>
-	void OnApplicationPause() {
-		Application.Quit();
+	void OnApplicationPause(bool aPaused) {
+		if (aPaused)
+			Application.Quit();
 
 	}
 	

@@ -13,9 +13,9 @@ public class ScreenPosition : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// x and y are screen fractions. The z already on the transform is kept.
-		Rect r = ScreenRect;
-		Vector3 v = new Vector3(r.x, r.y, transform.position.z);
+		// x and y are screen fractions, the viewport units a GUIText is placed in. The z already on
+		// the transform is kept.
+		Vector3 v = new Vector3(x, y, transform.position.z);
 		guiText.transform.position = v;
 	}
 	

@@ -89,7 +89,8 @@ public class GameTests : Play
 		EngineHost.ScreenWidth = 800;
 		Start(Configs.Full);
 		ToGame();
-		Assert.Contains("text \"<size=32><color=#FFFF00FF><b></b></color></size>\"", Line("topText"));
+		Assert.Contains("text \"<size=32><color=#FFFF00FF><b></b></color></size>\" at 320,730", Line("topText"));
+		Assert.Equal(0.95f, GameManager.topText.transform.position.y);
 	}
 
 	[Fact]

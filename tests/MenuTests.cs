@@ -142,6 +142,8 @@ public class MenuTests : Play
 
 		EngineHost.Reset();
 		Start(Configs.Full);
+		EngineHost.Pause(false);
+		Assert.False(EngineHost.QuitCalled);
 		Run("pause");
 		Assert.True(EngineHost.QuitCalled);
 	}

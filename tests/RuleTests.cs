@@ -149,5 +149,18 @@ public class RuleTests : Play
 		Run("wait 1.1");
 		Assert.True(ctrl.Sound.isPlaying);
 		Assert.Equal(1f, ctrl.Sound.volume);
+
+		GameObject music = new GameObject("FadeOutOnly");
+		AudioSourceCtrl fadeOutOnly = music.AddComponent<AudioSourceCtrl>();
+		fadeOutOnly.Sound = music.AddComponent<AudioSource>();
+		fadeOutOnly.Sound.clip = EngineHost.SilentClip("music", 60f);
+		fadeOutOnly.FadeOut = music.AddComponent<AudioFader>();
+		fadeOutOnly.FadeOut.TimeToComplete = 1f;
+		fadeOutOnly.FadeOut.PauseOnComplete = true;
+		Run("wait 0.05");
+		fadeOutOnly.Sound.Play();
+		fadeOutOnly.ToggleSound();
+		Run("wait 1.1");
+		Assert.False(fadeOutOnly.Sound.isPlaying);
 	}
 }
