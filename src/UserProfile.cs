@@ -58,7 +58,7 @@ public class UserProfile
         // into this slot is still checked.
         while (index < PlaySessions.Count)
         {
-            if (PlaySessions[index].AreFlagsOn(64))
+            if (PlaySessions[index].AreFlagsOn((int)PlaySession.SessionFlags.DID_NOT_COMPLETE))
             {
                 PlaySessions.RemoveAt(index);
             }
