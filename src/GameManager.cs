@@ -20,7 +20,7 @@ class GameManager : MonoBehaviour
     public static VoiceMode voiceMode;
     public static GUIScaledText topText;
 
-    public string[] PeiceNames = new string[6];
+    public string[] PeiceNames = new string[GameSettings.MAX_PEICES];
 
     public static ActivePeice ActivePeice;
 
@@ -29,9 +29,9 @@ class GameManager : MonoBehaviour
 
     private List<PeiceScript> mPeices;
 
-    private GameObject[] slots = new GameObject[6];
-    private IndexSeedPair[] seedBuffer = new IndexSeedPair[6];
-    private Vector2[] positionBuffer = new Vector2[6];
+    private GameObject[] slots = new GameObject[GameSettings.MAX_SLOTS];
+    private IndexSeedPair[] seedBuffer = new IndexSeedPair[GameSettings.MAX_SLOTS];
+    private Vector2[] positionBuffer = new Vector2[GameSettings.MAX_SLOTS];
 
     private bool mCanSolve;
 
@@ -148,15 +148,15 @@ class GameManager : MonoBehaviour
         temp = GameObject.FindGameObjectsWithTag("peice");
         slots = GameObject.FindGameObjectsWithTag("slot");
 
-        GameObject[] tempSort = new GameObject[6];
-        for (int i = 0; i < 6; i++)
+        GameObject[] tempSort = new GameObject[GameSettings.MAX_PEICES];
+        for (int i = 0; i < GameSettings.MAX_PEICES; i++)
             tempSort[int.Parse(temp[i].name.Substring(5))] = temp[i];
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < GameSettings.MAX_PEICES; i++)
             temp[i] = tempSort[i];
 
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < GameSettings.MAX_SLOTS; i++)
             tempSort[int.Parse(slots[i].name.Substring(4))] = slots[i];
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < GameSettings.MAX_SLOTS; i++)
         {
             slots[i] = tempSort[i];
             // After sorting, slot i matches piece i, which is paired below.
@@ -165,12 +165,12 @@ class GameManager : MonoBehaviour
 
         // Each piece sits 0.1 further along z than the one before. GetClickedPeice takes the
         // greatest z, so where pieces overlap the higher index is picked.
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < GameSettings.MAX_PEICES; i++)
             temp[i].transform.position += Vector3.forward * (0.1f * i);
 
-        mPeices = new List<PeiceScript>(6);
+        mPeices = new List<PeiceScript>(GameSettings.MAX_PEICES);
 
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < GameSettings.MAX_PEICES; i++)
         {
             mPeices.Add(temp[i].GetComponent<PeiceScript>());
             mPeices[i].slot = slots[i].GetComponent<SlotScript>();
@@ -190,7 +190,7 @@ class GameManager : MonoBehaviour
         // Pieces are dealt round-robin onto Stacks rows, using every other PEICE_Y entry starting
         // at 3 - Stacks. Stacks 3 uses rows 0, 2, 4; Stacks 2 uses 1, 3; Stacks 1 uses 2. Stacks
         // must be 1..3: 0 throws in the modulo, and larger values index past PEICE_Y.
-        var initOffset = 3 - GameSettings.Stacks;
+        var initOffset = GameSettings.MAX_STACKS - GameSettings.Stacks;
         for (int i = 0; i < mPeices.Count; i++)
         {
             mPeices[i].SetInitXY(
@@ -427,7 +427,7 @@ class GameManager : MonoBehaviour
     /// </summary>
     bool OnWin()
     {
-        if (mWinI >= 0 && mWinI < 6)
+        if (mWinI >= 0 && mWinI < GameSettings.MAX_PEICES)
         {
             if (mWinI == 0)
             {

@@ -42,7 +42,7 @@ public class GameSettings : MonoBehaviour
         PEICE_Y[3] = 0.19270834f;
         PEICE_Y[4] = 0.0375f;
 		// Only the inspector value is clamped to 1..3 here.
-		Stacks = Mathf.Clamp(stacks,1,3);
+		Stacks = Mathf.Clamp(stacks,1,MAX_STACKS);
 		// Made once SLOT_POSITIONS is filled, since it copies them.
 		mPositions = new SlotPositions();
 		instance = this;
