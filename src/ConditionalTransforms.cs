@@ -134,8 +134,6 @@ public class ConditionalTransforms : MonoBehaviour
 	/// </summary>
 	private void ApplyTransforms()
 	{
-		PlatformData runningPlatformData = BuildConfigurations.CurrentPlatformData;
-		
 		bool foundScreen = false;
 		
 		foreach(PlatformSSTransforms p in Transforms)

@@ -15,7 +15,6 @@ public class CurrentSettings : MonoBehaviour
 	
 	void Awake()
 	{
-		int playerID = Pref_Keys.PlayerId; 
 		BoyOrGirl = Pref_Keys.BoyOrGirl; 
 		currentMode = Pref_Keys.Mode; 
 		currentLetter = Pref_Keys.Letter; 

@@ -17,10 +17,6 @@ public class DevTools : MonoBehaviour
 	/// </summary>
 	public void PrintPieceNames()
 	{
-		string timeDate = DateTime.Now.ToString();
-		timeDate = timeDate.Replace( '\\', ' ' );
-		timeDate = timeDate.Replace(' ', '_');
-		
 		string fileName = "PieceNames_List.txt";
 		
 		FileStream fs = new FileStream( fileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite );

@@ -134,7 +134,7 @@ class GameManager : MonoBehaviour
     {
         ActivePeice = new ActivePeice();
 
-        GameObject[] temp = new GameObject[6];
+        GameObject[] temp;
 
         //set "generic" top text
         GameObject tt = GameObject.FindGameObjectWithTag("topText");

@@ -107,7 +107,7 @@ public class NameData : MonoBehaviour {
 			,Screen.width * 0.511751f, Screen.height * itemFourPosition[3]), playerFour, 12, guiSkin);
 		PlayerPrefs.SetString("Player4",playerFour);
 		
-		if(GUI.Button(new Rect(0,0,Screen.width,Screen.height), string.Empty, (GUIStyle)string.Empty))
+		if(GUI.Button(new Rect(0,0,Screen.width,Screen.height), string.Empty, string.Empty))
 		{
 		}
 	}

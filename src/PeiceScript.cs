@@ -53,7 +53,7 @@ public class PeiceScript : MonoBehaviour, ILock, ISelectable, IWin {
 	void Start () {
 		// The first five characters of the object name are skipped, and the rest must parse as an
 		// integer or int.Parse throws.
-		string peiceNo = (name.Substring(5));
+		string peiceNo = name.Substring(5);
 		mIndex = int.Parse(peiceNo);
 		guiTexture.texture = LoadUtility.LoadArt(peiceNo, GameManager.letter, GameManager.mode, true);
 		mName = LoadUtility.LoadName(GameManager.letter, mIndex, GameManager.peiceNames, false);

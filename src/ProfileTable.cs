@@ -130,18 +130,15 @@ public class ProfileTable : MonoBehaviour
         LocalReferences.Clear();
         DataManager dm = DataManager.Instance;
         dm.StartIterator();
-        int index = 0;
         while(dm.MoveNext())
         {
             LocalReferences.Add (dm.Iterator_Value);
-            index++;
         }
         dm.StartEmptyIterator();
         while (dm.MoveNextEmpty())
         {
             UserProfile up = dm.EmptyIterator_Value;
             LocalReferences.Add (up);
-            index++;
         }
     }
 

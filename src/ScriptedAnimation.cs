@@ -52,8 +52,8 @@ class MoveRect : ScriptedAnimation {
 	public readonly float Distance;
 	
 	public MoveRect(GameObject gObj, Rect initRect, Rect destinationRect, float length) : base(gObj, length) {
-		(RectInit) = initRect;
-		(RectDest) = destinationRect;
+		RectInit = initRect;
+		RectDest = destinationRect;
 		// Distance is kept separately before normalizing. If start equals destination, the
 		// direction stays zero and nothing moves.
 		Direction = new Vector2(RectDest.x-RectInit.x, RectDest.y-RectInit.y);
