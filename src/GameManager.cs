@@ -288,7 +288,7 @@ class GameManager : MonoBehaviour
     private PeiceScript GetClickedPeice()
     {
         float topZ = float.MinValue;
-        PeiceScript name = null;
+        PeiceScript peice = null;
 
         for (int i = 0; i < mPeices.Count; i++)
         {
@@ -297,12 +297,12 @@ class GameManager : MonoBehaviour
                 if (mPeices[i].transform.position.z > topZ && !mPeices[i].isSolved)
                 {
                     topZ = mPeices[i].transform.position.z;
-                    name = mPeices[i];
+                    peice = mPeices[i];
                 }
             }
         }
 
-        return name;
+        return peice;
     }
 
     /// <summary>

@@ -46,9 +46,9 @@ class PuzzleSelectButton : Button
         if (Target != null)
         {
             Debug.Log("PuzzleSelect Matching Mode: " + Pref_Keys.Mode + " Moving Target");
-            float selfX = this.guiTexture.pixelInset.y;
+            float selfY = this.guiTexture.pixelInset.y;
             Rect r = this.Target.pixelInset;
-            r.y = selfX + YOffset;
+            r.y = selfY + YOffset;
             Target.pixelInset = r;
         }
     }
